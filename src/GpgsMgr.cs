@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GpgsMgr : MonoBehaviour
+{
+    // The Play Games saved-game text.
+    public string m_saveData;
+}
