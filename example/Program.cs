@@ -48,8 +48,9 @@ public static class Program
                     Input.pressed = KeyCode.Escape;
                     break;
                 case "type":
-                    Active("InputField").GetComponent<InputField>().text = line.Substring(5);
-                    Active("InputField").GetComponent<Test_InputField_Change>().ChangeText();
+                    GameObject _field = Active("InputField");
+                    _field.GetComponent<InputField>().text = line.Substring(5);
+                    _field.GetComponent<Test_InputField_Change>().ChangeText();
                     break;
                 case "wait":
                     _seconds = Number(_words[1]);
